@@ -10,6 +10,8 @@ using Xunit;
 // Each test drives the level as the example does: LevelNo set, scene loaded, commands typed.
 public class LevelTests
 {
+	const string Interstitial = "ad: ShowLevelPauseCompleteQuitAds levelcomplete";
+
 	readonly StringWriter log = new StringWriter ();
 
 	public LevelTests ()
@@ -34,6 +36,12 @@ public class LevelTests
 	static void Kill (int enemies)
 	{
 		Do (Enumerable.Repeat ("kill", enemies).ToArray ());
+	}
+
+	// Which of lv1..lv20 are on.
+	static bool[] LevelsOn (Gamecontroller2 game)
+	{
+		return Enumerable.Range (1, 20).Select (n => ((GameObject) typeof (Gamecontroller2).GetField ("lv" + n).GetValue (game)).activeSelf).ToArray ();
 	}
 
 	static void LockAll ()
@@ -67,8 +75,7 @@ public class LevelTests
 		Assert.True (game.Env.activeSelf);
 		Assert.Equal (new Vector3 (5600, 8507, 3118), game.playerTag.transform.position);
 		Assert.Equal (266, game.playerTag.transform.rotation.eulerAngles.y);
-		for (var n = 1; n <= 20; n++)
-			Assert.Equal (n == 3, ((GameObject) typeof (Gamecontroller2).GetField ("lv" + n).GetValue (game)).activeSelf);
+		Assert.Equal (Enumerable.Range (1, 20).Select (n => n == 3), LevelsOn (game));
 		Assert.Equal ("7  / 7", game.remaining_enemy.text);
 	}
 
@@ -135,7 +142,7 @@ public class LevelTests
 
 		Do ("wait 1");
 		Assert.Equal (0, Time.timeScale);
-		Assert.Equal (1, Count ("ad: ShowLevelPauseCompleteQuitAds levelcomplete"));
+		Assert.Equal (1, Count (Interstitial));
 		Assert.Equal (coins + 3500, PlayerPrefs.GetInt ("allcoins"));
 		Assert.Equal (new[] { 1 }, Unlocked ());
 	}
@@ -151,7 +158,7 @@ public class LevelTests
 		Assert.False (game.cleared.activeSelf);
 		Assert.False (game.paused.activeSelf);
 		AssertHud (game, false);
-		Assert.Equal (1, Count ("ad: ShowLevelPauseCompleteQuitAds levelcomplete"));
+		Assert.Equal (1, Count (Interstitial));
 		Assert.Equal (0, Time.timeScale);
 	}
 
@@ -176,7 +183,7 @@ public class LevelTests
 		Assert.True (game.PauseBtn.activeSelf);
 		Assert.True (player.activeSelf);
 		AssertHud (game, true);
-		Assert.Equal (1, Count ("ad: ShowLevelPauseCompleteQuitAds levelcomplete"));
+		Assert.Equal (1, Count (Interstitial));
 		Assert.Equal (3, Count ("sound: click"));
 	}
 
@@ -243,7 +250,7 @@ public class LevelTests
 	public void LevelsOutsideOneToTwentyAndLevelTwentyUnlockNothing ()
 	{
 		var game = Load (25);
-		Assert.DoesNotContain (Enumerable.Range (1, 20), n => ((GameObject) typeof (Gamecontroller2).GetField ("lv" + n).GetValue (game)).activeSelf);
+		Assert.DoesNotContain (true, LevelsOn (game));
 		Assert.Equal ("0  / 0", game.remaining_enemy.text);
 
 		LockAll ();
@@ -291,6 +298,6 @@ public class LevelTests
 		Do ("pause", "hit 1", "wait 0.5");
 
 		Assert.True (game.failed.activeSelf);
-		Assert.Equal (1, Count ("ad: ShowLevelPauseCompleteQuitAds levelcomplete"));
+		Assert.Equal (1, Count (Interstitial));
 	}
 }
