@@ -842,6 +842,8 @@ void Update () {
 			
 			}
 
+			PlayerPrefs.Save ();
+
 			mybool = true;
 
 			clear = false;
@@ -867,7 +869,7 @@ void Update () {
 
 
 			// goldCheck makes PlayerPrefs.Save run once per scene, on the first frame with no
-			// enemies left; keys set after that are written only when PlayerPrefs next saves.
+			// enemies left; the reward and unlock are saved again by the complete block.
 			if(goldCheck==false)
 			{
 				
@@ -1016,6 +1018,7 @@ void Update () {
 	public void next()
 	{
 			Application.LoadLevel ("Level-Selection-Attacking");			
+			Time.timeScale = 1;
 			healthbar.fillAmount = 1;
 
 			AdsManager.Instance.HideAdmobLargeBannerAtBottomLeft ();
@@ -1025,10 +1028,12 @@ void Update () {
 	
 	
 	/// <summary>
-	/// Restores the time scale to 1, undoing TimeScale, and brings back the HUD that Paused hid.
+	/// Stops a pending TimeScale and restores the time scale to 1, then brings back the HUD that
+	/// Paused hid.
 	/// </summary>
 	public void resume()
 	{
+		StopCoroutine ("TimeScale");
 		Time.timeScale = 1;
 		PauseBtn.SetActive (true);
 		Radar.SetActive(true);

@@ -104,7 +104,13 @@ namespace UnityEngine
 		public void StartCoroutine (string methodName)
 		{
 			var method = GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			PlayerLoop.Run ((IEnumerator) method.Invoke (this, null));
+			PlayerLoop.Run ((IEnumerator) method.Invoke (this, null), this, methodName);
+		}
+
+		// Drops every waiting coroutine this behaviour started under that name.
+		public void StopCoroutine (string methodName)
+		{
+			PlayerLoop.Stop (this, methodName);
 		}
 	}
 
@@ -228,7 +234,7 @@ namespace UnityEngine
 		public static object requested;
 
 		static double time;
-		static readonly List<(IEnumerator routine, double resumeAt)> waiting = new List<(IEnumerator, double)> ();
+		static readonly List<(IEnumerator routine, double resumeAt, MonoBehaviour owner, string name)> waiting = new List<(IEnumerator, double, MonoBehaviour, string)> ();
 
 		// Old objects and coroutines go, build makes the new ones, then Awake and Start are sent.
 		public static void Load (int buildIndex, Action build)
@@ -248,16 +254,19 @@ namespace UnityEngine
 			Send ("Update");
 			time += seconds * Time.timeScale;
 			foreach (var entry in waiting.ToArray ())
-				if (entry.resumeAt <= time) {
-					waiting.Remove (entry);
-					Run (entry.routine);
-				}
+				if (entry.resumeAt <= time && waiting.Remove (entry))
+					Run (entry.routine, entry.owner, entry.name);
 		}
 
-		internal static void Run (IEnumerator routine)
+		internal static void Run (IEnumerator routine, MonoBehaviour owner, string name)
 		{
 			if (routine.MoveNext ())
-				waiting.Add ((routine, time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
+				waiting.Add ((routine, time + ((routine.Current as WaitForSeconds)?.seconds ?? 0), owner, name));
+		}
+
+		internal static void Stop (MonoBehaviour owner, string name)
+		{
+			waiting.RemoveAll (entry => entry.owner == owner && entry.name == name);
 		}
 
 		// A message goes by name to every behaviour active in the hierarchy, private methods included.

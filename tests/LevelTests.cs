@@ -185,6 +185,10 @@ public class LevelTests
 		AssertHud (game, true);
 		Assert.Equal (1, Count (Interstitial));
 		Assert.Equal (3, Count ("sound: click"));
+
+		// Resume within the second cancels the pending stop.
+		Do ("pause", "wait 0.5", "resume", "wait 1");
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
