@@ -83,12 +83,12 @@ public class Gamecontroller2 : MonoBehaviour
 
 	private int counter;
 
-	private int pasuecounter;
+	private int pausecounter;
 
 
 
 
-	private GameObject ausioSource;
+	private GameObject audioSource;
 
 	private bool onebool;
 
@@ -652,9 +652,9 @@ void Update () {
 		// spawned at runtime.
 		Friend = GameObject.FindGameObjectsWithTag ("Friend");
 
-		// ausioSource is set only here, so a button that plays the click sound needs Update to
+		// audioSource is set only here, so a button that plays the click sound needs Update to
 		// have run at least once since the scene loaded.
-		ausioSource=GameObject.Find("Click");
+		audioSource=GameObject.Find("Click");
 		
 
 		enemies = GameObject.FindGameObjectsWithTag ("Enemy");
@@ -1045,7 +1045,7 @@ void Update () {
 		Heath.SetActive(true);
 		Pusebtn.SetActive(true);
 		print ("asdsfgdg");
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 
 		AdsManager.Instance.HideAdmobLargeBannerAtBottomLeft ();
 		AdsManager.Instance.HideAdmobSmallBannerAtTopRight ();
@@ -1061,7 +1061,7 @@ void Update () {
 	/// </summary>
 	public void Paused()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		PauseBtn.SetActive (false);
 		Radar.SetActive(false);
 		pause = false;
@@ -1074,7 +1074,7 @@ void Update () {
 		Heath.SetActive(false);
 		Pusebtn.SetActive(false);
 		StartCoroutine("TimeScale");
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		if (myAd == false) {
 			AdsManager.Instance.ShowLevelPauseCompleteQuitAds (AdsTypeAndDefaultSetting.levelcomplete);
 			AdsManager.Instance.HideAdmobLargeBannerAtBottomLeft ();
@@ -1091,7 +1091,7 @@ void Update () {
 	/// </summary>
 	public void restart()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		Time.timeScale = 1;
 		healthbar.fillAmount = 1;
 		Application.LoadLevel( Application.loadedLevel);
@@ -1106,7 +1106,7 @@ void Update () {
 	
 	public void scene()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		Application.LoadLevel ("Scenes");
 		healthbar.fillAmount = 1;
 		
@@ -1117,7 +1117,7 @@ void Update () {
 	/// </summary>
 	public void home()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		Application.LoadLevel ("Loading");
 		Time.timeScale = 1;
 		healthbar.fillAmount = 1;
@@ -1128,7 +1128,7 @@ void Update () {
 	
 	public void rate()
 	{
-		ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+		audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.shootergame");
 	}
 
