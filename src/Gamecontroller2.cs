@@ -145,11 +145,11 @@ public class Gamecontroller2 : MonoBehaviour
 
 	private static Gamecontroller2 instance;
 
-	private WeaponBehavior M41;
-	private WeaponBehavior ShootGun1;
-	private WeaponBehavior M51;
-	private WeaponBehavior Ak471;
-	private WeaponBehavior Sniper1;
+	private WeaponBehavior M4Weapon;
+	private WeaponBehavior ShootGunWeapon;
+	private WeaponBehavior M5Weapon;
+	private WeaponBehavior Ak47Weapon;
+	private WeaponBehavior SniperWeapon;
 	
 	
 	public static Gamecontroller2 Instance {
@@ -583,50 +583,50 @@ public class Gamecontroller2 : MonoBehaviour
 	
 	
 
-		M41 = M4.GetComponent<WeaponBehavior> ();
-		ShootGun1 = ShootGun.GetComponent<WeaponBehavior> ();
-		M51 = M5.GetComponent<WeaponBehavior> ();
-		Ak471 = Ak47.GetComponent<WeaponBehavior> ();
-		Sniper1 = Sniper.GetComponent<WeaponBehavior> ();
+		M4Weapon = M4.GetComponent<WeaponBehavior> ();
+		ShootGunWeapon = ShootGun.GetComponent<WeaponBehavior> ();
+		M5Weapon = M5.GetComponent<WeaponBehavior> ();
+		Ak47Weapon = Ak47.GetComponent<WeaponBehavior> ();
+		SniperWeapon = Sniper.GetComponent<WeaponBehavior> ();
 
 		// Every weapon except the M4 starts unowned; the M4 keeps whatever haveWeapon its
 		// component already had unless its key is 1.
-		ShootGun1.haveWeapon = false;
-		M51.haveWeapon = false;
-		Ak471.haveWeapon = false;
-		Sniper1.haveWeapon = false;
+		ShootGunWeapon.haveWeapon = false;
+		M5Weapon.haveWeapon = false;
+		Ak47Weapon.haveWeapon = false;
+		SniperWeapon.haveWeapon = false;
 
 		// Ownership is read from PlayerPrefs keys that must hold exactly 1; a missing key reads as
 		// 0, so the weapon stays unowned.
 		if (PlayerPrefs.GetInt ("M4") == 1) {
-			M41 = M4.GetComponent<WeaponBehavior> ();
+			M4Weapon = M4.GetComponent<WeaponBehavior> ();
 		
-			M41.haveWeapon = true;
+			M4Weapon.haveWeapon = true;
 			print ("mmmmmmmmmm");
 		}
 
 		if (PlayerPrefs.GetInt ("Sgun") == 1) {
-			ShootGun1 = ShootGun.GetComponent<WeaponBehavior> ();
+			ShootGunWeapon = ShootGun.GetComponent<WeaponBehavior> ();
 			
-			ShootGun1.haveWeapon = true;
+			ShootGunWeapon.haveWeapon = true;
 		}
 
 		if (PlayerPrefs.GetInt ("M5") == 1) {
-			M51 = M5.GetComponent<WeaponBehavior> ();
+			M5Weapon = M5.GetComponent<WeaponBehavior> ();
 			
-			M51.haveWeapon = true;
+			M5Weapon.haveWeapon = true;
 		}
 				
 		if (PlayerPrefs.GetInt ("Ak47") == 1) {
-			Ak471 = Ak47.GetComponent<WeaponBehavior> ();
+			Ak47Weapon = Ak47.GetComponent<WeaponBehavior> ();
 			
-			Ak471.haveWeapon = true;
+			Ak47Weapon.haveWeapon = true;
 		}
 
 		if (PlayerPrefs.GetInt ("Sniper") == 1) {
-			Sniper1 = Sniper.GetComponent<WeaponBehavior> ();
+			SniperWeapon = Sniper.GetComponent<WeaponBehavior> ();
 			
-			Sniper1.haveWeapon = true;
+			SniperWeapon.haveWeapon = true;
 		}
 
 
